@@ -32,3 +32,39 @@ public class AppTests
               Home
                 TextBlock "Home"
         """, Run()[0]);
+
+    [Fact]
+    public void LinksShowTheirPageAndMoveTheHighlight()
+    {
+        var screens = Run("click Core", "click About", "go ");
+        Assert.Contains("\"Core\" [ActiveLink]", screens[1]);
+        Assert.Contains("About\n        TextBlock", screens[2]);
+        Assert.Contains("\"Core\" [InactiveLink]", screens[2]);
+        Assert.Contains("\"About\" [ActiveLink]", screens[2]);
+        // The empty address maps to Home as well, so its link lights up.
+        Assert.Contains("\"Home\" [ActiveLink]", screens[3]);
+    }
+
+    [Fact]
+    public void BadAddressIsReportedInTheErrorWindow()
+    {
+        var screens = Run("go /Nope", "close");
+        Assert.Contains("\nErrorWindow \"Page not found: /Views/Nope.xaml   at System.Windows.Controls.Frame.Navigate", screens[1]);
+        Assert.DoesNotContain("ErrorWindow", screens[2]);
+    }
+
+    [Fact]
+    public void ErrorWindowButtonsSetTheResultAndClose()
+    {
+        var windows = new[] { new ErrorWindow(), new ErrorWindow() };
+        foreach (var w in windows) Deployment.Current.Dispatcher.BeginInvoke(w.Show);
+        var screens = Run("click OK", "click Cancel");
+        Assert.True(windows[1].DialogResult);
+        Assert.Contains("ErrorWindow", screens[1]);
+        Assert.False(windows[0].DialogResult);
+        Assert.DoesNotContain("ErrorWindow", screens[2]);
+    }
+
+    [Fact]
+    public void OutsideLinkOpensTheSiteInANewWindow() =>
+        Assert.EndsWith("\nBrowser: opens http://site.example in window _blank\n", Run("click site.example")[0]);
