@@ -68,3 +68,36 @@ public class AppTests
     [Fact]
     public void OutsideLinkOpensTheSiteInANewWindow() =>
         Assert.EndsWith("\nBrowser: opens http://site.example in window _blank\n", Run("click site.example")[0]);
+
+    [Fact]
+    public void SdkGridShowsThePeopleGroupedByRatingWithNewNumbersEachVisit()
+    {
+        var screens = Run("click SDK", "click Home", "click SDK");
+        var rows = Rows(screens[1]);
+        var ratings = rows.Select(r => r[4]).ToList();
+        Assert.Contains("DataGrid\n            # | First name | Completed tasks | Active tasks | Rating\n", screens[1]);
+        Assert.Equal(Enumerable.Range(1, 20).Select(n => $"{n}"), rows.Select(r => r[0]));
+        Assert.Equal(new MockData().Select(p => p.Name).Order(), rows.Select(r => r[1]).Order());
+        Assert.Equal(ratings.Distinct(), screens[1].Split("Rating: ").Skip(1).Select(g => g[..g.IndexOf('\n')]));
+        Assert.NotEqual(ratings, Rows(screens[3]).Select(r => r[4]));
+    }
+
+    [Fact]
+    public void EditingANameTakesValidNamesAndRefusesOthers()
+    {
+        var screens = Run("click SDK", "edit 1 \"First name\" Maria", "edit 2 \"First name\" R2D2", "edit 3 \"First name\" ", "edit 2 \"First name\" Ann");
+        var names = Rows(screens[1]).Select(r => r[1]).ToArray();
+        Assert.Equal("Maria", Rows(screens[2])[0][1]);
+        Assert.Equal(names[1] + " [Numbers and special characters are not allowed in the name.]", Rows(screens[3])[1][1]);
+        Assert.Equal(names[2] + " [Enter name!]", Rows(screens[4])[2][1]);
+        Assert.Equal("Ann", Rows(screens[5])[1][1]);
+    }
+
+    [Fact]
+    public void SdkButtonOpensTheChildWindow()
+    {
+        var screens = Run("click SDK", "click Child window", "close");
+        Assert.EndsWith("\nChildWindow (Child window style, 200x150)\n", screens[2]);
+        Assert.DoesNotContain("ChildWindow", screens[3]);
+    }
+}
