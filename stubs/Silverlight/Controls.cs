@@ -123,15 +123,15 @@ public class DataGrid : Control
         where display?.GetAutoGenerateField() != false
         select (display?.GetName() ?? p.Name, p);
 
+    // A grouped view's items come group by group; a header starts each group.
     internal IEnumerable<string> Rows()
     {
-        var groups = ItemsSource is PagedCollectionView view ? view.Groups : ItemsSource?.Cast<object>().GroupBy(i => "") ?? [];
-        var row = 0;
-        foreach (var g in groups)
+        var (row, group) = (0, "");
+        foreach (var i in ItemsSource ?? Array.Empty<object>())
         {
-            if (row == 0) yield return "# | " + string.Join(" | ", Columns(g.First()).Select(c => c.Header));
-            if (g.Key != "") yield return g.Key;
-            foreach (var i in g) yield return ++row + " | " + string.Join(" | ", Columns(i).Select(c => c.Property.GetValue(i) + (errors.TryGetValue((i, c.Header), out var error) ? $" [{error}]" : "")));
+            if (row == 0) yield return "# | " + string.Join(" | ", Columns(i).Select(c => c.Header));
+            if ((ItemsSource as PagedCollectionView)?.GroupOf(i) is { } key && key != group) yield return group = key;
+            yield return ++row + " | " + string.Join(" | ", Columns(i).Select(c => c.Property.GetValue(i) + (errors.TryGetValue((i, c.Header), out var error) ? $" [{error}]" : "")));
         }
     }
 

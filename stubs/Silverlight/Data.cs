@@ -13,7 +13,7 @@ public class PagedCollectionView(IEnumerable source) : IEnumerable
 {
     public List<PropertyGroupDescription> GroupDescriptions { get; } = new();
 
-    internal IEnumerable<IGrouping<string, object>> Groups => source.Cast<object>().GroupBy(i => string.Join(", ", GroupDescriptions.Select(d => $"{d.PropertyName}: {i.GetType().GetProperty(d.PropertyName).GetValue(i)}")));
+    internal string GroupOf(object item) => string.Join(", ", GroupDescriptions.Select(d => $"{d.PropertyName}: {item.GetType().GetProperty(d.PropertyName).GetValue(item)}"));
 
-    public IEnumerator GetEnumerator() => Groups.SelectMany(g => g).GetEnumerator();
+    public IEnumerator GetEnumerator() => source.Cast<object>().GroupBy(GroupOf).SelectMany(g => g).GetEnumerator();
 }
