@@ -50,8 +50,7 @@ namespace ObsaTec
         private void HyperlinkButton_Click(object sender, RoutedEventArgs e)
         {
             // Opens a new browser window through the HTML bridge rather than the navigation frame.
-            HtmlWindow w = System.Windows.Browser.HtmlPage.Window;
-            w.Navigate(new System.Uri("http://site.example"), "_blank");
+            HtmlPage.Window.Navigate(new Uri("http://site.example"), "_blank");
         }
     }
 }
