@@ -13,8 +13,8 @@ namespace ObsaTec
             this.Name = name;
             this.Id = Guid.NewGuid();
             // The seed is the numeric value of the third character of the Guid text, so a hex
-            // letter gives -1 and only 17 seeds ever occur; people sharing a seed get identical
-            // numbers.
+            // letter gives -1, which seeds like 1, so only ten seeds ever occur; people sharing a
+            // seed get identical numbers.
             Random r = new Random((int)char.GetNumericValue(this.Id.ToString(),2));
             // Rounded to two places, giving values in 0 to 1 that fit the Range attribute.
             this.Rating = Math.Round(r.NextDouble(),2);

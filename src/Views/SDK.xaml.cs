@@ -19,7 +19,7 @@ namespace ObsaTec.Views
             // A new view over freshly generated data is built on every visit, so ratings change
             // each time.
             PagedCollectionView pcv = new PagedCollectionView(new MockData());
-            // Grouping by exact Rating value means almost every person sits in a group of one.
+            // Grouping by exact Rating value; people who share a seed share a group.
             pcv.GroupDescriptions.Add(new PropertyGroupDescription("Rating"));
 
             // Set on LayoutRoot so every bound control on the page shares one view and its paging.
